@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Starts the map scene with its panels hidden and its music playing.
+/// </summary>
+public class StageMapManager : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+        Singleton<StageMapUIManager>.Instance.HideAllPanels();
+        Singleton<AudioManager>.Instance.PlayBGM(AudioManager.AudioTag.BGM_MAP);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            // Escape here checks MainUIManager's flag, not this scene's panels.
+            if (Singleton<MainUIManager>.Instance.IsPanelOn)
+                Singleton<MainUIManager>.Instance.HideAllPanels();
+            else
+                Singleton<SceneManager>.Instance.LoadSceneMain();
+        }
+    }
+}
