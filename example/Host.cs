@@ -23,10 +23,13 @@ public class Host
         Frame();
     }
 
+    // A scene loaded at the end of a frame is first seen after its Start and Update have run.
     void Frame()
     {
+        string scene = Engine.SceneName;
         Engine.Frame(FrameTime);
         if (Engine.QuitRequested) Quit();
+        else if (scene != Engine.SceneName) Frame();
     }
 
     void Quit()
@@ -72,8 +75,11 @@ public class Host
                 break;
             case "collide":
             case "trigger":
-                GameObject a = Find(arg.Split(' ')[0]), b = Find(arg.Split(' ').Skip(1).FirstOrDefault() ?? "");
-                if (a == null || b == null) return;
+                // Names may hold spaces ("Boundary Ground"): the first split that names two active objects.
+                GameObject a = null, b = null;
+                for (int i = arg.IndexOf(' '); i > 0 && b == null; i = arg.IndexOf(' ', i + 1))
+                    if ((a = GameObject.Find(arg.Substring(0, i))) != null) b = GameObject.Find(arg.Substring(i + 1));
+                if (a == null || b == null) { Engine.Print("no active object: " + arg); return; }
                 Contact(words[0] == "collide", a, b);
                 Contact(words[0] == "collide", b, a);
                 break;

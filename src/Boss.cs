@@ -32,8 +32,8 @@ public class Boss : MonoBehaviour
 
   /// <summary>
   /// Skill and bomb hits use base = Magic + HelmetLv*5. SkillA adds base*2 + SkillALevel*5, e.g.
-  /// base 30, level 2 gives 70. SkillB uses base*1, SkillC uses base*0.8, and BigBomb uses base*10
-  /// + Lv*30.
+  /// base 30, level 2 gives 70. SkillB uses base*1 + SkillBLevel*5, SkillC uses base*0.8 +
+  /// SkillCLevel*5, and BigBomb uses base*10 + Lv*30.
   /// </summary>
   void OnTriggerEnter2D(Collider2D other)
   {
@@ -50,7 +50,7 @@ public class Boss : MonoBehaviour
       float plusDamage = (Singleton<PlayerPrefsManager>.Instance.Magic)
         + (Singleton<PlayerPrefsManager>.Instance.HelmetLv * 5);
       float plusDamage2 = plusDamage * 1f 
-        + (Singleton<PlayerPrefsManager>.Instance.SkillALevel * 5);
+        + (Singleton<PlayerPrefsManager>.Instance.SkillBLevel * 5);
       gameObject.GetComponent<BossHpBar>().Hit(plusDamage2);
 
       toSmallBound = true;
@@ -58,7 +58,7 @@ public class Boss : MonoBehaviour
       float plusDamage = (Singleton<PlayerPrefsManager>.Instance.Magic)
         + (Singleton<PlayerPrefsManager>.Instance.HelmetLv * 5);
       float plusDamage2 = plusDamage * 0.8f 
-        + (Singleton<PlayerPrefsManager>.Instance.SkillALevel* 5);
+        + (Singleton<PlayerPrefsManager>.Instance.SkillCLevel* 5);
       gameObject.GetComponent<BossHpBar>().Hit(plusDamage2);
 
       toSmallBound = true;

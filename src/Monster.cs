@@ -68,8 +68,8 @@ public class Monster : MonoBehaviour {
 			float magic = Singleton<PlayerPrefsManager>.Instance.Magic
 				        + Singleton<PlayerPrefsManager>.Instance.HelmetLv * 5f;
 			
-			// Skill damage is 2x magic for A, 1x for B and 0.8x for C, each plus 5 per
-			// SkillALevel. Magic includes 5 per helmet level.
+			// Skill damage is 2x magic for A, 1x for B and 0.8x for C, each plus 5 per level of
+			// that skill. Magic includes 5 per helmet level.
 			float damage = (magic * 2f) + Singleton<PlayerPrefsManager>.Instance.SkillALevel * 5f;
 
 			this.gameObject.GetComponent<MobHpBar> ().Hit (damage);
@@ -78,7 +78,7 @@ public class Monster : MonoBehaviour {
 			float magic = Singleton<PlayerPrefsManager>.Instance.Magic
 				+ Singleton<PlayerPrefsManager>.Instance.HelmetLv * 5f;
 
-			float damage = (magic * 1f) + Singleton<PlayerPrefsManager>.Instance.SkillALevel * 5f;
+			float damage = (magic * 1f) + Singleton<PlayerPrefsManager>.Instance.SkillBLevel * 5f;
 
 			this.gameObject.GetComponent<MobHpBar> ().Hit (damage);
 			toSmallBound = true;
@@ -87,7 +87,7 @@ public class Monster : MonoBehaviour {
 			float magic = Singleton<PlayerPrefsManager>.Instance.Magic
 				+ Singleton<PlayerPrefsManager>.Instance.HelmetLv * 5f;
 
-			float damage = (magic * (0.8f)) + Singleton<PlayerPrefsManager>.Instance.SkillALevel * 5f;
+			float damage = (magic * (0.8f)) + Singleton<PlayerPrefsManager>.Instance.SkillCLevel * 5f;
 
 			this.gameObject.GetComponent<MobHpBar> ().Hit (damage);
 			toSmallBound = true;

@@ -55,6 +55,7 @@ public class StagePlayUIManager : Singleton<StagePlayUIManager>
     // Use this for initialization
     private void Awake()
     {
+        GameObjectUtil.InitPools();
         /* FINDER      */
         panelPause = GameObject.Find("Panel Pause");
         panelSetting = GameObject.Find("Panel Setting");

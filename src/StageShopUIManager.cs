@@ -121,6 +121,7 @@ public class StageShopUIManager : Singleton<StageShopUIManager>
         lblDoubleGoldItem = GameObject.Find("Label GemToGold50 Price").GetComponent<UILabel>();
 
         spriteWatchAdAlone = GameObject.Find("Sprite WatchAd Alone").GetComponent<UISprite>();
+        InvokeRepeating("CheckEverySecond", 0.01f, 1.0f);
 
         // BUTTON VALIDITY CHECK
         if (PlayerPrefsManager.Instance.GlovesLv >= 20)
@@ -314,16 +315,16 @@ public class StageShopUIManager : Singleton<StageShopUIManager>
     {
         if (watchAdLock)
         {
-            // Adds one step per call until the fill is within one step of full. At 0.004 per call,
-            // a refill from 0 takes about 250 calls.
+            // Adds one step per call until the fill is within one step of full, then releases the
+            // lock. At 0.004 per call, a refill from 0 takes about 250 calls.
             if (spriteWatchAdAlone.fillAmount <= 1.0f - watchAdStep)
             {
                 spriteWatchAdAlone.fillAmount += watchAdStep;
             }
-        }
-        else
-        {
-            watchAdLock = false;
+            else
+            {
+                watchAdLock = false;
+            }
         }
     }
 

@@ -1,7 +1,10 @@
 // Test helper: a fresh start of the game through the host, in its own HOME and language, with
 // the player's commands and what the host printed for them.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,13 +16,49 @@ public class Play
     public readonly Host Host;
     public readonly string Home;
 
-    public Play(string lang = "en_US.UTF-8", string home = null, int seed = 1)
+    public Play(string lang = "en_US.UTF-8", string home = null, int seed = 1, string proxy = null)
     {
         Home = home ?? Directory.CreateTempSubdirectory("game").FullName;
         Environment.SetEnvironmentVariable("HOME", Home);
         Environment.SetEnvironmentVariable("LANG", lang);
-        Environment.SetEnvironmentVariable("http_proxy", null);
+        Environment.SetEnvironmentVariable("http_proxy", proxy);
+        FreshStatics();
         Host = new Host(output, seed);
+    }
+
+    /// <summary>The game's statics as initialised, taken before any test runs game code.</summary>
+    static readonly List<(FieldInfo field, object value)> initial = new List<(FieldInfo, object)>();
+
+    static Play()
+    {
+        foreach (Type type in typeof(MainManager).Assembly.GetTypes())
+            if (!type.ContainsGenericParameters)
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!f.IsLiteral && !f.IsInitOnly) initial.Add((f, Copy(f.GetValue(null))));
+    }
+
+    static object Copy(object value)
+    {
+        if (value is Array array) return array.Clone();
+        if (value is IDictionary dictionary)
+        {
+            IDictionary copy = (IDictionary)Activator.CreateInstance(value.GetType());
+            foreach (DictionaryEntry e in dictionary) copy.Add(e.Key, e.Value);
+            return copy;
+        }
+        if (value is IList list)
+        {
+            IList copy = (IList)Activator.CreateInstance(value.GetType());
+            foreach (object item in list) copy.Add(item);
+            return copy;
+        }
+        return value;
+    }
+
+    /// <summary>A new app process starts with the game's statics as initialised.</summary>
+    static void FreshStatics()
+    {
+        foreach (var (field, value) in initial) field.SetValue(null, Copy(value));
     }
 
     /// <summary>Plays the commands and returns what was printed since the last call.</summary>

@@ -29,7 +29,10 @@ public static class VersionServer
         {
             while (true)
             {
-                using (TcpClient client = listener.AcceptTcpClient())
+                TcpClient accepted;
+                try { accepted = listener.AcceptTcpClient(); }
+                catch (SocketException) { return; }
+                using (TcpClient client = accepted)
                 using (NetworkStream stream = client.GetStream())
                 {
                     StreamReader reader = new StreamReader(stream, Encoding.ASCII);
