@@ -48,7 +48,7 @@ public class StagePlayUIManager : Singleton<StagePlayUIManager>
 
     private string[] dungeonNameKor = { "개척자의 숲", "얼어붙은 숲", "금지된 던전", "악마의 던전", "죽음의 협곡", "무한의 던전" };
     private string[] dungeonNameEng = { "Pioneer's Forest", "Frozen Forest", "Forbidden Dungeon", "Evil Dungeon", "Death Valley", "Infinite Dungeon" };
-    private string[] dungeonNameJpn = { "パイオニアの森", "凍りついた森", "無限のダンジョン", "悪魔のダンジョン", "死の峡谷", "無限のダンジョン" };
+    private string[] dungeonNameJpn = { "パイオニアの森", "凍りついた森", "禁止されたダンジョン", "悪魔のダンジョン", "死の峡谷", "無限のダンジョン" };
     #endregion
 
     #region Public Methods

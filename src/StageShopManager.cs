@@ -17,9 +17,9 @@ public class StageShopManager : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // An open panel takes the back key first, so leaving the shop needs a second press.
-            if (Singleton<StageShopUIManager>.Instance.IsPanelOn)
+            if (Singleton<MainUIManager>.Instance.IsPanelOn)
             {
-                Singleton<StageShopUIManager>.Instance.HideAllPanels();
+                Singleton<MainUIManager>.Instance.HideAllPanels();
             }
             else
             {

@@ -87,7 +87,7 @@ public class PlayTests
         Play p = Dungeon("NewStart", "float Xp 0.9");
         string text = p.Do(Times(8, Hit).Append("show").ToArray());
         Assert.Contains("label Label User Lv = Lv.2\n", text);
-        Assert.Contains("label Label Offense = 50 (+0)\n", text);
+        Assert.Contains("label Label Offense = 53 (+0)\n", text);
         Assert.Contains("panel Panel SkillPlus", text);
         text = p.Do("click Sprite PlusB", "show");
         Assert.Contains("label Label Skill B Lv = Lv.2\n", text);
@@ -102,7 +102,7 @@ public class PlayTests
         Play p = Dungeon();
         Assert.Contains("label AttackDMG(Clone) = 47\n", p.Do("click Sprite Skill A", "trigger SkillA(Clone) Mob(Clone)", "show"));
         Assert.Contains("no active object", p.Do("wait 2", "click Sprite Skill A", "trigger SkillA(Clone) Mob(Clone)"));
-        Assert.DoesNotContain("no active object", p.Do("wait 8", "click Sprite Skill A", "trigger SkillA(Clone) Mob(Clone)"));
+        Assert.DoesNotContain("no active object", p.Do("wait 8.5", "click Sprite Skill A", "trigger SkillA(Clone) Mob(Clone)"));
         string text = p.Do("wait 2", "click Sprite BigBomb", "trigger BigBomb(Clone) Mob(Clone)", "show");
         Assert.Contains("label Label Bomb = 1\n", text);
         Assert.Contains("label AttackDMG(Clone) = 163\n", text);

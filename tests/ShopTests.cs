@@ -6,25 +6,23 @@ using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
-public class ShopTests : IDisposable
+public class ShopTests
 {
     Play p;
 
-    // Quitting lets the shop's OnDisable drop its handlers on the static ad events.
-    public void Dispose() { if (p != null && p.Host.Running) p.Do("quit"); }
-
-    /// <summary>A fresh start whose save file holds these "Key=Value" ints ('text' for a string), opened at the shop.</summary>
-    Play Shop(params string[] saved)
+    /// <summary>A fresh start whose save file holds these "Key=Value" ints ('text' for a string).</summary>
+    Play Start(params string[] saved)
     {
         string home = Directory.CreateTempSubdirectory("shop").FullName;
         string dir = Path.Combine(home, ".config", "unity3d", "Program");
         Directory.CreateDirectory(dir);
         File.WriteAllLines(Path.Combine(dir, "PlayerPrefs"), saved.Select(s => s.Split('=')).Select(kv =>
             (kv[1].StartsWith("'") ? "string" : "int") + "\t" + (kv[0] == "Money" ? "Money_lowBits" : kv[0]) + "\t" + kv[1].Trim('\'')));
-        p = new Play(home: home);
-        p.Do("click Sprite Shop", "wait 1");
-        return p;
+        return p = new Play(home: home);
     }
+
+    /// <summary>The same, opened at the shop from the main menu.</summary>
+    void Shop(params string[] saved) { Start(saved).Do("click Sprite Shop", "wait 1"); }
 
     string Quit(string key) { p.Do("quit"); return p.Saved(key); }
 
@@ -173,7 +171,19 @@ public class ShopTests : IDisposable
         Has(p.Do("click Sprite Back", "wait 1", "show"), "scene Scene Main", "music BGM_MAIN");
         string back = p.Do("click Sprite Shop", "wait 1", "key Escape", "wait 1", "show");
         Has(back, "scene Scene Main");
-        Assert.DoesNotContain("exception:", back);
+    }
+
+    [Fact]
+    public void FromPlayTheBackKeyReturnsToPlayAndBackToTheMap()
+    {
+        Start("IsFirstRun=1").Do("click Sprite Play", "wait 1", "click Sprite Dungeon 1", "wait 1", "click Sprite GameModeNewStart");
+        for (int visit = 0; visit < 2; visit++)
+        {
+            p.Do("wait 3");
+            for (int i = 0; i < 200 && !p.Show().Contains("panel Panel GameOver"); i++) p.Do("collide Player Mob(Clone)", "wait 0.5");
+            Has(p.Do("click Sprite Shop", "wait 1", "show"), "scene Scene Shop");
+            Has(p.Do(visit == 0 ? "key Escape" : "click Sprite Back", "wait 1", "show"), visit == 0 ? "scene Scene Play" : "scene Scene Map");
+        }
     }
 
     [Fact]

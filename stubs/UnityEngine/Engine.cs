@@ -128,7 +128,7 @@ namespace UnityEngine
             catch (Exception e) { Report(e); }
         }
 
-        internal static void Report(Exception e) { Print("exception: " + e.GetType().Name + ": " + e.Message); if (Environment.GetEnvironmentVariable("ENGINE_TRACE") != null) Print(e.StackTrace); }
+        internal static void Report(Exception e) { Print("exception: " + e.GetType().Name + ": " + e.Message); }
 
         /// <summary>Sends a message to every script on go (what the host's click and contacts use).</summary>
         public static void Send(GameObject go, string message, params object[] args)
