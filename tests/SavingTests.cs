@@ -5,7 +5,7 @@ using Xunit;
 public class SavingTests
 {
     /// <summary>A player whose save file holds these plain prefs ("key value", ints).</summary>
-    static Play WithSave(params string[] prefs)
+    internal static Play WithSave(params string[] prefs)
     {
         string dir = Directory.CreateTempSubdirectory("game").FullName;
         Directory.CreateDirectory(Path.Combine(dir, ".config/unity3d/Program"));
@@ -38,5 +38,18 @@ public class SavingTests
         string back = play.Do("click Sprite Back");
         Assert.Contains("score YOUR_LEADERBOARD_ID = 7", back);
         Assert.Contains("score YOUR_RICH_LEADERBOARD_ID = 100", back);
+    }
+
+    [Fact]
+    public void TheFifthRewardedVideoRevealsItsAchievementAndCountsAQuest()
+    {
+        Play play = WithSave("WatchAd5 4");
+        string shown = play.Do("click Sprite Shop", "click Sprite WatchAd Icon", "show");
+        Assert.Contains("ad: video shown", shown);
+        Assert.Contains("achievement YOUR_ACHIEVEMENT_ID_6 = 100", shown);
+        Assert.Contains("label Label Gem = 5", shown);
+        play.Do("quit");
+        Assert.Equal("000001000", play.Saved("QuestBool"));
+        Assert.Equal("1", play.Saved("Quest"));
     }
 }

@@ -1,12 +1,13 @@
 // Stand-in for NGUI's tweens (UITweener, TweenPosition, TweenScale): Begin adds or reuses the
-// component, which moves the transform from its current value to the target over the duration.
+// component, which moves the transform from its current value to the target over the duration,
+// after the delay, shaped by the method and the animation curve (once, or back and forth).
 using System;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
-    public enum Style { Once, Loop, PingPong }
+    public enum Method { Linear, BounceIn }
+    public enum Style { Once, PingPong }
 
     public Method method = Method.Linear;
     public Style style = Style.Once;
@@ -14,109 +15,40 @@ public abstract class UITweener : MonoBehaviour
     public float delay = 0f;
     public float duration = 1f;
 
-    bool mStarted;
-    float mWaited, mDuration, mAmountPerDelta = 1000f, mFactor;
+    float elapsed;
 
-    float amountPerDelta
+    void Update()
     {
-        get
-        {
-            if (duration == 0f) return 1000f;
-            if (mDuration != duration)
-            {
-                mDuration = duration;
-                mAmountPerDelta = MathF.Abs(1f / duration) * (mAmountPerDelta < 0f ? -1f : 1f);
-            }
-            return mAmountPerDelta;
-        }
+        elapsed += Time.deltaTime;
+        if (elapsed < delay) return;
+        float t = duration <= 0f ? 1f : (elapsed - delay) / duration;
+        // PingPong goes back and forth for ever; Once stops at the end.
+        t = style == Style.PingPong ? 1f - Math.Abs(t % 2f - 1f) : Math.Min(t, 1f);
+        // BounceIn: bounces off the start before heading to the end.
+        if (method == Method.BounceIn) t = 1f - Bounce(1f - t);
+        OnUpdate(animationCurve.Evaluate(t));
+        if (style == Style.Once && elapsed - delay >= duration) enabled = false;
     }
 
-    // Called by the engine by name; NGUI samples once at Start.
-    protected void Start() { Update(); }
-
-    protected void Update()
+    // A ball dropped on the end, bouncing three times with falling heights.
+    static float Bounce(float t)
     {
-        if (!enabled) return;
-        float delta = Time.deltaTime;
-        if (!mStarted) { delta = 0f; mStarted = true; mWaited = 0f; }
-        mWaited += delta;
-        if (mWaited < delay) return;
-
-        mFactor += amountPerDelta * delta;
-        if (style == Style.Loop)
-        {
-            if (mFactor > 1f) mFactor -= MathF.Floor(mFactor);
-        }
-        else if (style == Style.PingPong)
-        {
-            if (mFactor > 1f)
-            {
-                mFactor = 1f - (mFactor - MathF.Floor(mFactor));
-                mAmountPerDelta = -mAmountPerDelta;
-            }
-            else if (mFactor < 0f)
-            {
-                mFactor = -mFactor;
-                mFactor -= MathF.Floor(mFactor);
-                mAmountPerDelta = -mAmountPerDelta;
-            }
-        }
-
-        if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
-        {
-            mFactor = Clamp01(mFactor);
-            Sample(mFactor);
-            enabled = false;
-        }
-        else Sample(mFactor);
-    }
-
-    void Sample(float factor)
-    {
-        float val = Clamp01(factor);
-        float pi2 = MathF.PI * 2f;
-        switch (method)
-        {
-            case Method.EaseIn: val = 1f - MathF.Sin(0.5f * MathF.PI * (1f - val)); break;
-            case Method.EaseOut: val = MathF.Sin(0.5f * MathF.PI * val); break;
-            case Method.EaseInOut: val = val - MathF.Sin(val * pi2) / pi2; break;
-            case Method.BounceIn: val = Bounce(val); break;
-            case Method.BounceOut: val = 1f - Bounce(1f - val); break;
-        }
-        OnUpdate(animationCurve != null ? animationCurve.Evaluate(val) : val);
-    }
-
-    internal static float Clamp01(float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
-
-    static float Bounce(float val)
-    {
-        if (val < 0.363636f) return 7.5685f * val * val;
-        if (val < 0.727272f) { val -= 0.545454f; return 7.5625f * val * val + 0.75f; }
-        if (val < 0.90909f) { val -= 0.818181f; return 7.5625f * val * val + 0.9375f; }
-        val -= 0.9545454f; return 7.5625f * val * val + 0.984375f;
+        if (t < 4f / 11f) return 121f / 16f * t * t;
+        if (t < 8f / 11f) { t -= 6f / 11f; return 121f / 16f * t * t + 0.75f; }
+        if (t < 10f / 11f) { t -= 9f / 11f; return 121f / 16f * t * t + 0.9375f; }
+        t -= 21f / 22f;
+        return 121f / 16f * t * t + 0.984375f;
     }
 
     protected abstract void OnUpdate(float factor);
 
-    public static T Begin<T>(GameObject go, float duration) where T : UITweener
+    protected static T Begin<T>(GameObject go, float duration) where T : UITweener
     {
-        T comp = go.GetComponent<T>();
-        if (comp == null) comp = go.AddComponent<T>();
-        comp.mStarted = false;
+        T comp = go.GetComponent<T>() ?? go.AddComponent<T>();
+        comp.elapsed = 0f;
         comp.duration = duration;
-        comp.mFactor = 0f;
-        comp.mAmountPerDelta = MathF.Abs(comp.amountPerDelta);
-        comp.style = Style.Once;
-        comp.animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
         comp.enabled = true;
         return comp;
-    }
-
-    protected static void Finish(UITweener comp, float duration)
-    {
-        if (duration > 0f) return;
-        comp.Sample(1f);
-        comp.enabled = false;
     }
 }
 
@@ -124,16 +56,13 @@ public class TweenPosition : UITweener
 {
     public Vector3 from, to;
 
-    public Vector3 value { get { return transform.localPosition; } set { transform.localPosition = value; } }
-
-    protected override void OnUpdate(float factor) { value = from * (1f - factor) + to * factor; }
+    protected override void OnUpdate(float factor) { transform.localPosition = from * (1f - factor) + to * factor; }
 
     public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
     {
         TweenPosition comp = Begin<TweenPosition>(go, duration);
-        comp.from = comp.value;
+        comp.from = go.transform.localPosition;
         comp.to = pos;
-        Finish(comp, duration);
         return comp;
     }
 }
@@ -142,16 +71,13 @@ public class TweenScale : UITweener
 {
     public Vector3 from = Vector3.one, to = Vector3.one;
 
-    public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
-
-    protected override void OnUpdate(float factor) { value = from * (1f - factor) + to * factor; }
+    protected override void OnUpdate(float factor) { transform.localScale = from * (1f - factor) + to * factor; }
 
     public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
     {
         TweenScale comp = Begin<TweenScale>(go, duration);
-        comp.from = comp.value;
+        comp.from = go.transform.localScale;
         comp.to = scale;
-        Finish(comp, duration);
         return comp;
     }
 }

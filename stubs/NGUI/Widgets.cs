@@ -1,5 +1,6 @@
 // Stand-in for NGUI's widgets and controls (UIWidget, UILabel, UISprite, UIButton, UIToggle,
 // UIProgressBar, UIRoot) and NGUITools.SetActive: they keep what is set on them; nothing is drawn.
+using System;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -20,7 +21,7 @@ public class UISprite : UIWidget
     string mSpriteName = "";
     float mFillAmount = 1f;
     public string spriteName { get { return mSpriteName; } set { mSpriteName = value ?? ""; } }
-    public float fillAmount { get { return mFillAmount; } set { mFillAmount = UITweener.Clamp01(value); } }
+    public float fillAmount { get { return mFillAmount; } set { mFillAmount = Math.Clamp(value, 0f, 1f); } }
 }
 
 public class UIButton : MonoBehaviour
@@ -43,7 +44,7 @@ public class UIToggle : MonoBehaviour
 public class UIProgressBar : MonoBehaviour
 {
     float mValue = 1f;
-    public float value { get { return mValue; } set { mValue = UITweener.Clamp01(value); } }
+    public float value { get { return mValue; } set { mValue = Math.Clamp(value, 0f, 1f); } }
 }
 
 public class UIRoot : MonoBehaviour

@@ -1,0 +1,28 @@
+using Xunit;
+
+/// <summary>Korean and Japanese screens (job 3).</summary>
+public class LanguageTests
+{
+    [Theory]
+    [InlineData("ko_KR.UTF-8", "설정", "확인", "취소")]
+    [InlineData("ja_JP.UTF-8", "設定", "確認", "キャンセル")]
+    public void MainMenuIsRelabeledInThePlayersLanguage(string lang, string settings, string ok, string cancel)
+    {
+        Play play = new Play(lang);
+        string screen = play.Do("key Escape", "show");
+        Assert.Contains("label Label Settings = " + settings + "\n", screen);
+        Assert.Contains("label Label OK = " + ok + "\n", screen);
+        Assert.Contains("label Label Cancel = " + cancel + "\n", screen);
+        Assert.DoesNotContain("exception:", screen);
+    }
+
+    [Fact]
+    public void TheForbiddenDungeonHasItsOwnJapaneseName()
+    {
+        Play first = SavingTests.WithSave("Lv 20", "Gem 10");
+        first.Do("quit");
+        Play play = new Play("ja_JP.UTF-8", first.Home);
+        string screen = play.Do("click Sprite Play", "click Sprite Dungeon 3", "click Sprite EnterOK", "click Sprite GameModeNewStart", "show");
+        Assert.Contains("label Label Dungeon = 禁止されたダンジョン\n", screen);
+    }
+}
