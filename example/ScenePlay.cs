@@ -14,7 +14,7 @@ public static partial class Scenes
     static GameObject PlayPrefab(string name, string tag, params Type[] components)
     {
         if (!playPrefabs.TryGetValue(name, out GameObject prefab))
-            playPrefabs[name] = prefab = Engine.Prefab(() => Tagged(tag, Obj(name, components)));
+            playPrefabs[name] = prefab = Prefab(() => Tagged(tag, Obj(name, components)));
         return prefab;
     }
 
@@ -25,7 +25,7 @@ public static partial class Scenes
     static GameObject PlayEnemy(string name, string tag, Type script, Type hpBar, GameObject coin, GameObject gem)
     {
         if (playPrefabs.TryGetValue(name, out GameObject enemy)) return enemy;
-        enemy = playPrefabs[name] = Engine.Prefab(() => Tagged(tag, Group(name, () => Obj("Hp Bar", typeof(UnityEngine.UI.Image)),
+        enemy = playPrefabs[name] = Prefab(() => Tagged(tag, Group(name, () => Obj("Hp Bar", typeof(UnityEngine.UI.Image)),
             typeof(SpriteRenderer), typeof(Rigidbody2D), script, hpBar)));
         Component bar = enemy.GetComponent(hpBar);
         Set(bar, "goHpBar", enemy.GetComponentInChildren<UnityEngine.UI.Image>().gameObject);
@@ -67,7 +67,9 @@ public static partial class Scenes
 
         // The background, the camera and the world objects the scripts look up.
         Tagged("MainCamera", Obj("Main Camera", typeof(Camera))).transform.position = new Vector3(0f, 0f, -10f);
-        foreach (string quad in new[] { "Bottom Quad", "Mid Quad", "Top Quad" }) Obj(quad, typeof(MeshRenderer), typeof(ScrollScript));
+        // The background layers scroll at their inspector speeds, the back (bottom) layer slowest.
+        string[] quads = { "Bottom Quad", "Mid Quad", "Top Quad" };
+        for (int i = 0; i < quads.Length; i++) Obj(quads[i], typeof(MeshRenderer), typeof(ScrollScript)).GetComponent<ScrollScript>().speed = 0.05f * (i + 1);
         Obj("Boundary Ground").transform.position = new Vector3(0f, -0.45f, 0f);
         Tagged("BoundaryLeft", Obj("Boundary Left")).transform.position = new Vector3(-1.8f, 0f, 0f);
         Obj("Destroy Offscreen").transform.position = new Vector3(0f, -3f, 0f);

@@ -37,6 +37,6 @@ public static partial class Scenes
         Buttons<StageQuestButtons>("Sprite Back");
         Group("Panel Toast", () => Labels("Label Toast"));
         Obj("Scene Quest UI Manager", typeof(StageQuestUIManager), typeof(StageQuestLangManager), typeof(StageQuestManager))
-            .GetComponent<StageQuestUIManager>().goGainEffect = Engine.Prefab(() => Obj("Gain Effect", typeof(EffectAutoHide)));
+            .GetComponent<StageQuestUIManager>().goGainEffect = Prefab(() => Obj("Gain Effect", typeof(EffectAutoHide)));
     }
 }

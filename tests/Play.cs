@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -71,6 +72,28 @@ public class Play
     }
 
     public string Show() { return Do("show"); }
+
+    /// <summary>
+    /// A returning player in dungeon 1: a first run on these saved values ("type key value" each),
+    /// then a second run from the main menu through the map (NewStart or Continue).
+    /// </summary>
+    public static Play Dungeon(string mode = "NewStart", params string[] saved)
+    {
+        // The ad events are static, as they outlive an app only here: drop an earlier test's handlers.
+        foreach (string e in new[] { "OnEarnedReward", "OnVideoNotAvailable" })
+            typeof(UnityAdz).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        string home = Directory.CreateTempSubdirectory("game").FullName;
+        string dir = Path.Combine(home, ".config", "unity3d", "Program");
+        Directory.CreateDirectory(dir);
+        File.WriteAllLines(Path.Combine(dir, "PlayerPrefs"), saved.Select(s => string.Join("\t", s.Split(' ', 3))));
+        new Play(home: home).Do("quit");
+        Play p = new Play(home: home);
+        p.Do("click Sprite Play", "wait 1", "click Sprite Dungeon 1", "click Sprite GameMode" + mode, "wait 1");
+        return p;
+    }
+
+    /// <summary>The sprite an active UISprite shows ("hidden" when it is disabled).</summary>
+    public static string Sprite(string name) { UISprite s = GameObject.Find(name).GetComponent<UISprite>(); return s.enabled ? s.spriteName : "hidden"; }
 
     /// <summary>A value as saved in the PlayerPrefs file ("" when absent).</summary>
     public string Saved(string key)

@@ -1,8 +1,6 @@
 // Scene Play (jobs 7 to 10): the fight, skills and items, quests and controls, played through the host.
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -11,25 +9,6 @@ public class PlayTests
     const string Hit = "collide Player Mob(Clone)", Collect = "collide Money Collector Coin(Clone)";
 
     static string[] Times(int n, string command) { return Enumerable.Repeat(command, n).ToArray(); }
-
-    /// <summary>
-    /// A returning player in dungeon 1: a first run on these saved values ("type key value" each),
-    /// then a second run from the main menu through the map (NewStart or Continue).
-    /// </summary>
-    static Play Dungeon(string mode = "NewStart", params string[] saved)
-    {
-        // The ad events are static, as they outlive an app only here: drop an earlier test's handlers.
-        foreach (string e in new[] { "OnEarnedReward", "OnVideoNotAvailable" })
-            typeof(UnityAdz).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        string home = Directory.CreateTempSubdirectory("game").FullName;
-        string dir = Path.Combine(home, ".config", "unity3d", "Program");
-        Directory.CreateDirectory(dir);
-        File.WriteAllLines(Path.Combine(dir, "PlayerPrefs"), saved.Select(s => string.Join("\t", s.Split(' ', 3))));
-        new Play(home: home).Do("quit");
-        Play p = new Play(home: home);
-        p.Do("click Sprite Play", "wait 1", "click Sprite Dungeon 1", "click Sprite GameMode" + mode, "wait 1");
-        return p;
-    }
 
     [Theory]
     [InlineData("en_US.UTF-8", "Pioneer's Forest", "", "")]
@@ -54,7 +33,7 @@ public class PlayTests
     [Fact]
     public void ContactsHurtTheMobThenShieldThenHpAndAKillPaysXpCoinsAndAStep()
     {
-        Play p = Dungeon();
+        Play p = Play.Dungeon();
         string text = p.Do(Times(8, Hit).Append("show").ToArray());
         Assert.Contains("label AttackDMG(Clone) = 47\n", text);
         Assert.Contains("label GetDMG(Clone) = - 19\n", text);
@@ -74,7 +53,7 @@ public class PlayTests
     [Fact]
     public void FullCritAndDodgeRatesCritEveryHitAndDodgeEveryBlow()
     {
-        Play p = Dungeon("NewStart", "int CriticalRateLv 34", "int DodgeRateLv 34");
+        Play p = Play.Dungeon("NewStart", "int CriticalRateLv 34", "int DodgeRateLv 34");
         string text = p.Do(Hit, "show");
         Assert.Contains("label AttackDMG(Clone) = 51\n", text);
         Assert.Contains("label GetDMG(Clone) = Miss\n", text);
@@ -84,7 +63,7 @@ public class PlayTests
     [Fact]
     public void FullXpLevelsUpAndASkillPointRaisesThatSkillsDamage()
     {
-        Play p = Dungeon("NewStart", "float Xp 0.9");
+        Play p = Play.Dungeon("NewStart", "float Xp 0.9");
         string text = p.Do(Times(8, Hit).Append("show").ToArray());
         Assert.Contains("label Label User Lv = Lv.2\n", text);
         Assert.Contains("label Label Offense = 53 (+0)\n", text);
@@ -99,7 +78,7 @@ public class PlayTests
     [Fact]
     public void SkillsAndTheBigBombHitMobsAndSkillsCoolDownForTenSeconds()
     {
-        Play p = Dungeon();
+        Play p = Play.Dungeon();
         Assert.Contains("label AttackDMG(Clone) = 47\n", p.Do("click Sprite Skill A", "trigger SkillA(Clone) Mob(Clone)", "show"));
         Assert.Contains("no active object", p.Do("wait 2", "click Sprite Skill A", "trigger SkillA(Clone) Mob(Clone)"));
         Assert.DoesNotContain("no active object", p.Do("wait 8.5", "click Sprite Skill A", "trigger SkillA(Clone) Mob(Clone)"));
@@ -111,7 +90,7 @@ public class PlayTests
     [Fact]
     public void PotsAndTheChestDropWhatReachesTheCountersAndAPotionHeals()
     {
-        Play p = Dungeon();
+        Play p = Play.Dungeon();
         Assert.Contains("label Label Money = 101\n", p.Do("wait 10", "collide Pot(Clone) Player", Collect, "show"));
         for (int i = 0; i < 70 && p.Do("wait 1", "tap Chest(Clone)").Contains("no active object"); i++) { }
         bool potion = GameObject.Find("Potion(Clone)") != null, bomb = GameObject.Find("Bomb(Clone)") != null;
@@ -129,7 +108,7 @@ public class PlayTests
     [Fact]
     public void QuestsFillOverTheirTimesThenPayTheirRewards()
     {
-        Play p = Dungeon();
+        Play p = Play.Dungeon();
         p.Do("click Sprite Special A", "click Sprite Special B", "click Sprite Special C");
         Assert.Contains("label Label Money = 100\n", p.Do("wait 24", "show"));
         Assert.Contains("label Label Money = 115\n", p.Do("wait 2", "click Sprite Special B", "show"));
@@ -141,7 +120,7 @@ public class PlayTests
     public void DoubleCoinDoublesQuestPayAutoQuestsRepeatAndBoostsCountDownOrEnd()
     {
         string end = DateTime.Now.AddMinutes(10).ToString("yyyy-MM-dd HH:mm:ss");
-        Play p = Dungeon("NewStart", "int QuestAAuto 1", "int DoubleCoinIsOn 1", "string DoubleCoinTime " + end, "int StrongShieldIsOn 1");
+        Play p = Play.Dungeon("NewStart", "int QuestAAuto 1", "int DoubleCoinIsOn 1", "string DoubleCoinTime " + end, "int StrongShieldIsOn 1");
         string text = p.Do("show");
         Assert.Contains("label Label DoubleCoinTime = 9:5", text);
         Assert.DoesNotContain("Label StrongShieldTime", text);
@@ -154,7 +133,7 @@ public class PlayTests
     [Fact]
     public void SpeedsPauseSettingsBackKeyAndHome()
     {
-        Play p = Dungeon();
+        Play p = Play.Dungeon();
         Assert.Contains("panel Panel Pause", p.Do("key Escape", "show"));
         Assert.Equal(0f, Time.timeScale);
         Assert.DoesNotContain("panel Panel Pause", p.Do("click Sprite Resume", "click Sprite Speed x2", "show"));
@@ -177,7 +156,7 @@ public class PlayTests
     public void GameOverStopsTimeThenAnAdGivesGemsAGemContinuesAndShopLeadsBackToTheMap()
     {
         // Continuing at step 490, each blow does 21 + 490 / 7 - 2 = 89: the seventh kills.
-        Play p = Dungeon("Continue", "int MapLocation 490");
+        Play p = Play.Dungeon("Continue", "int MapLocation 490");
         string text = p.Do(Times(7, Hit).Append("show").ToArray());
         Assert.Contains("panel Panel GameOver", text);
         Assert.Contains("label Label HP = 0/435\n", text);
@@ -200,7 +179,7 @@ public class PlayTests
     [Fact]
     public void ReplayIsASecondVisitWhoseKillsStillDropPooledCoins()
     {
-        Play p = Dungeon("Continue", "int MapLocation 490");
+        Play p = Play.Dungeon("Continue", "int MapLocation 490");
         string text = p.Do(new[] { "wait 10", "collide Pot(Clone) Player" }.Concat(Times(7, Hit)).ToArray());
         text += p.Do("click Sprite Replay", "wait 1", "show");
         Assert.Contains("scene Scene Play", text);

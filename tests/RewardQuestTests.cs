@@ -15,8 +15,6 @@ public class RewardQuestTests
         return new Play(lang, home);
     }
 
-    static string Sprite(string name) { UISprite s = GameObject.Find(name).GetComponent<UISprite>(); return s.enabled ? s.spriteName : "hidden"; }
-
     [Fact]
     public void TreasureOpensCollectionAtOnceWithoutReward()
     {
@@ -28,7 +26,7 @@ public class RewardQuestTests
         Assert.Contains("label Label TreasureDog Lv = ?", screen);
         Assert.DoesNotContain("Label TouchToOpen", screen);
         Assert.DoesNotContain("exception:", screen);
-        Assert.Equal("hidden", Sprite("Sprite TreasureDog"));
+        Assert.Equal("hidden", Play.Sprite("Sprite TreasureDog"));
         Assert.Contains("scene Scene Main", play.Do("click Sprite Next", "show"));
     }
 
@@ -42,7 +40,7 @@ public class RewardQuestTests
         Assert.DoesNotContain("panel", screen);
         screen = play.Do("key Space", "wait 1.5", "show");
         Assert.Contains("panel Panel CurrentTreasure", screen);
-        Assert.Equal("treasure_redvest_icon", Sprite("Sprite CurrentTreasure"));
+        Assert.Equal("treasure_redvest_icon", Play.Sprite("Sprite CurrentTreasure"));
         Assert.Equal("DoOpen", GameObject.Find("Treasure Box").GetComponent<Animator>().lastTrigger);
         screen = play.Do("wait 2", "show");
         Assert.DoesNotContain("Panel CurrentTreasure", screen);
@@ -50,7 +48,7 @@ public class RewardQuestTests
         Assert.Contains("label Label TreasureMetalBody Lv = Lv.2", screen);
         Assert.Contains("label Label TreasureMetalBody Detail = Defense\\n+20%", screen);
         Assert.Contains("label Label TreasureBird Detail = Max HP\\n+300", screen);
-        Assert.Equal("treasure_redvest_icon", Sprite("Sprite TreasureMetalBody"));
+        Assert.Equal("treasure_redvest_icon", Play.Sprite("Sprite TreasureMetalBody"));
         string typing = GameObject.Find("Label Talk").GetComponent<UILabel>().text;
         play.Do("wait 5");
         string hint = GameObject.Find("Label Talk").GetComponent<UILabel>().text;

@@ -12,8 +12,6 @@ namespace GooglePlayGames
     public class PlayGamesLocalUser : ILocalUser
     {
         internal bool signedIn;
-        public string userName { get { return signedIn ? "Local Player" : ""; } }
-        public string id { get { return signedIn ? "local" : ""; } }
         public bool authenticated { get { return signedIn; } }
         public void Authenticate(Action<bool> callback)
         {
@@ -42,7 +40,6 @@ namespace GooglePlayGames
         }
 
         public ILocalUser localUser { get { return user; } }
-        public bool IsAuthenticated() { return user.authenticated; }
         public void SignOut() { user.signedIn = false; }
 
         public void ReportScore(long score, string board, Action<bool> callback)

@@ -9,18 +9,16 @@ namespace UnityEngine.Advertisements
     public class ShowOptions
     {
         public Action<ShowResult> resultCallback { get; set; }
-        public string gamerSid { get; set; }
     }
 
     public static class Advertisement
     {
         public static bool isSupported { get { return true; } }
-        public static bool isInitialized { get; private set; }
+        static bool isInitialized;
 
         internal static void Reset() { isInitialized = false; }
         public static void Initialize(string appId, bool testMode) { isInitialized = true; }
 
-        public static bool IsReady() { return isInitialized; }
         public static bool IsReady(string zoneId) { return isInitialized; }
 
         public static void Show(string zoneId, ShowOptions options)

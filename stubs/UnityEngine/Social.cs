@@ -6,8 +6,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface ILocalUser
     {
-        string userName { get; }
-        string id { get; }
         bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
@@ -25,8 +23,6 @@ namespace UnityEngine.SocialPlatforms
     internal class LocalPlatform : ISocialPlatform, ILocalUser
     {
         public ILocalUser localUser { get { return this; } }
-        public string userName { get { return ""; } }
-        public string id { get { return "0"; } }
         public bool authenticated { get { return false; } }
         public void Authenticate(Action<bool> callback) { callback?.Invoke(false); }
         public void ReportScore(long score, string board, Action<bool> callback) { callback?.Invoke(false); }
