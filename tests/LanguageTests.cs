@@ -19,9 +19,7 @@ public class LanguageTests
     [Fact]
     public void TheForbiddenDungeonHasItsOwnJapaneseName()
     {
-        Play first = SavingTests.WithSave("Lv 20", "Gem 10");
-        first.Do("quit");
-        Play play = new Play("ja_JP.UTF-8", first.Home);
+        Play play = Play.Returning("ja_JP.UTF-8", "int Lv 20", "int Gem 10");
         string screen = play.Do("click Sprite Play", "click Sprite Dungeon 3", "click Sprite EnterOK", "click Sprite GameModeNewStart", "show");
         Assert.Contains("label Label Dungeon = 禁止されたダンジョン\n", screen);
     }

@@ -73,21 +73,28 @@ public class Play
 
     public string Show() { return Do("show"); }
 
-    /// <summary>
-    /// A returning player in dungeon 1: a first run on these saved values ("type key value" each),
-    /// then a second run from the main menu through the map (NewStart or Continue).
-    /// </summary>
-    public static Play Dungeon(string mode = "NewStart", params string[] saved)
+    /// <summary>A fresh start whose save file already holds these values, each "type key value".</summary>
+    public static Play WithSave(string lang, params string[] saved)
     {
-        // The ad events are static, as they outlive an app only here: drop an earlier test's handlers.
-        foreach (string e in new[] { "OnEarnedReward", "OnVideoNotAvailable" })
-            typeof(UnityAdz).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         string home = Directory.CreateTempSubdirectory("game").FullName;
         string dir = Path.Combine(home, ".config", "unity3d", "Program");
         Directory.CreateDirectory(dir);
         File.WriteAllLines(Path.Combine(dir, "PlayerPrefs"), saved.Select(s => string.Join("\t", s.Split(' ', 3))));
-        new Play(home: home).Do("quit");
-        Play p = new Play(home: home);
+        return new Play(lang, home);
+    }
+
+    /// <summary>A returning player: a first run on these saved values saves them as the game does, then a new start.</summary>
+    public static Play Returning(string lang, params string[] saved)
+    {
+        Play first = WithSave("en_US.UTF-8", saved);
+        first.Do("quit");
+        return new Play(lang, first.Home);
+    }
+
+    /// <summary>A returning player in dungeon 1, from the main menu through the map (NewStart or Continue).</summary>
+    public static Play Dungeon(string mode = "NewStart", params string[] saved)
+    {
+        Play p = Returning("en_US.UTF-8", saved);
         p.Do("click Sprite Play", "wait 1", "click Sprite Dungeon 1", "click Sprite GameMode" + mode, "wait 1");
         return p;
     }

@@ -1,20 +1,9 @@
 // Scene Reward (the treasure chest and collection) and Scene Quest (progress and rewards).
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class RewardQuestTests
 {
-    /// <summary>A start with these lines ("type\tkey\tvalue") already in the saved PlayerPrefs file.</summary>
-    static Play Resume(string lang, params string[] saved)
-    {
-        string home = Directory.CreateTempSubdirectory("game").FullName;
-        string dir = Path.Combine(home, ".config", "unity3d", "Program");
-        Directory.CreateDirectory(dir);
-        File.WriteAllLines(Path.Combine(dir, "PlayerPrefs"), saved);
-        return new Play(lang, home);
-    }
-
     [Fact]
     public void TreasureOpensCollectionAtOnceWithoutReward()
     {
@@ -33,7 +22,7 @@ public class RewardQuestTests
     [Fact]
     public void RewardedChestShowsNewTreasureThenTypesHint()
     {
-        Play play = Resume("en_US.UTF-8", "int\tIsRewarded\t1", "int\tTreasureMetalBody\t2", "int\tTreasureBird\t1");
+        Play play = Play.WithSave("en_US.UTF-8", "int IsRewarded 1", "int TreasureMetalBody 2", "int TreasureBird 1");
         StageRewardLangManager.currentTreasure = 3; // as the boss's death in Scene Play sets it
         string screen = play.Do("click Sprite Treasure", "wait 2", "show");
         Assert.Contains("label Label TouchToOpen", screen);
@@ -60,7 +49,7 @@ public class RewardQuestTests
     [Fact]
     public void BackKeyOpensMapAndClearsReward()
     {
-        Play play = Resume("en_US.UTF-8", "int\tIsRewarded\t1");
+        Play play = Play.WithSave("en_US.UTF-8", "int IsRewarded 1");
         Assert.Contains("scene Scene Map", play.Do("click Sprite Treasure", "wait 1", "key Escape", "show"));
         Assert.Contains("panel Panel Treasure", play.Do("click Sprite Back", "click Sprite Treasure", "wait 1", "show"));
         Assert.Contains("scene Scene Map", play.Do("click Sprite Next", "click Sprite Quest", "wait 1", "key Escape", "show"));
@@ -86,7 +75,7 @@ public class RewardQuestTests
     [Fact]
     public void QuestRewardIsPaidOnce()
     {
-        Play play = Resume("en_US.UTF-8", "int\tMob10\t45", "int\tPotion\t30", "int\tTrophy\t4", "string\tQuestBool\t100002000");
+        Play play = Play.WithSave("en_US.UTF-8", "int Mob10 45", "int Potion 30", "int Trophy 4", "string QuestBool 100002000");
         string screen = play.Do("click Sprite Quest", "wait 1", "show");
         Assert.Contains("label Label Quest1 Progress = 30/30", screen);
         Assert.Contains("label Label Quest8 Progress = 3/3", screen);

@@ -1,23 +1,12 @@
-using System.IO;
 using Xunit;
 
 /// <summary>Saving and loading, and the play services on the way between scenes.</summary>
 public class SavingTests
 {
-    /// <summary>A player whose save file holds these plain prefs ("key value", ints).</summary>
-    internal static Play WithSave(params string[] prefs)
-    {
-        string dir = Directory.CreateTempSubdirectory("game").FullName;
-        Directory.CreateDirectory(Path.Combine(dir, ".config/unity3d/Program"));
-        File.WriteAllLines(Path.Combine(dir, ".config/unity3d/Program/PlayerPrefs"),
-            System.Array.ConvertAll(prefs, p => "int\t" + p.Replace(' ', '\t')));
-        return new Play(home: dir);
-    }
-
     [Fact]
     public void MoneyGemsAndNoAdsAreSavedEncryptedAndTheIntMoneyWinsOnce()
     {
-        Play first = WithSave("Money 5000", "Gem 30", "NoAds 777");
+        Play first = Play.WithSave("en_US.UTF-8", "int Money 5000", "int Gem 30", "int NoAds 777");
         first.Do("quit");
         Assert.NotEqual("5000", first.Saved("Money"));
         Assert.NotEqual("30", first.Saved("Gem"));
@@ -33,7 +22,7 @@ public class SavingTests
     [Fact]
     public void LevelIsPostedOnTheWayToMainAndMoneyOnTheWayToTheMap()
     {
-        Play play = WithSave("IsFirstRun 1", "Lv 7");
+        Play play = Play.WithSave("en_US.UTF-8", "int IsFirstRun 1", "int Lv 7");
         Assert.Contains("score YOUR_RICH_LEADERBOARD_ID = 100", play.Do("click Sprite Play"));
         string back = play.Do("click Sprite Back");
         Assert.Contains("score YOUR_LEADERBOARD_ID = 7", back);
@@ -43,7 +32,7 @@ public class SavingTests
     [Fact]
     public void TheFifthRewardedVideoRevealsItsAchievementAndCountsAQuest()
     {
-        Play play = WithSave("WatchAd5 4");
+        Play play = Play.WithSave("en_US.UTF-8", "int WatchAd5 4");
         string shown = play.Do("click Sprite Shop", "click Sprite WatchAd Icon", "show");
         Assert.Contains("ad: video shown", shown);
         Assert.Contains("achievement YOUR_ACHIEVEMENT_ID_6 = 100", shown);

@@ -1,6 +1,5 @@
 // The shop, its in-app purchases and the coupon screen (jobs 13, 14, 15), played through the host.
 using System;
-using System.IO;
 using System.Linq;
 using Soomla.Store;
 using UnityEngine;
@@ -13,12 +12,8 @@ public class ShopTests
     /// <summary>A fresh start whose save file holds these "Key=Value" ints ('text' for a string).</summary>
     Play Start(params string[] saved)
     {
-        string home = Directory.CreateTempSubdirectory("shop").FullName;
-        string dir = Path.Combine(home, ".config", "unity3d", "Program");
-        Directory.CreateDirectory(dir);
-        File.WriteAllLines(Path.Combine(dir, "PlayerPrefs"), saved.Select(s => s.Split('=')).Select(kv =>
-            (kv[1].StartsWith("'") ? "string" : "int") + "\t" + (kv[0] == "Money" ? "Money_lowBits" : kv[0]) + "\t" + kv[1].Trim('\'')));
-        return p = new Play(home: home);
+        return p = Play.WithSave("en_US.UTF-8", saved.Select(s => s.Split('='))
+            .Select(kv => (kv[1].StartsWith("'") ? "string " : "int ") + kv[0] + " " + kv[1].Trim('\'')).ToArray());
     }
 
     /// <summary>The same, opened at the shop from the main menu.</summary>

@@ -1,5 +1,4 @@
 // Story, tutorial and the dungeon map (jobs 4, 5, 6), reached by clicks as a player would.
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -13,14 +12,10 @@ public class StoryMapTests
         return p.Do("click Sprite Play", "wait 7", "key Space", "wait 7", "key Space", "wait 7", "key Space", "wait 7", "key Space", "show");
     }
 
-    /// <summary>A returning player: a first run on these plain prefs saves them, the second run starts.</summary>
-    static Play Returning(string prefs)
+    /// <summary>A returning player ("type key value" saved), at the map.</summary>
+    static Play Returning(params string[] saved)
     {
-        string home = Directory.CreateTempSubdirectory("game").FullName;
-        Directory.CreateDirectory(Path.Combine(home, ".config", "unity3d", "Program"));
-        File.WriteAllText(Path.Combine(home, ".config", "unity3d", "Program", "PlayerPrefs"), prefs.Replace(' ', '\t'));
-        new Play(home: home).Do("quit");
-        Play p = new Play(home: home);
+        Play p = Play.Returning("en_US.UTF-8", saved);
         p.Do("click Sprite Play", "wait 1");
         return p;
     }
@@ -75,7 +70,7 @@ public class StoryMapTests
     [Fact]
     public void MapShowsSavedStatsLocksAndTakesTheEntryFee()
     {
-        Play p = Returning("int Lv 25\nint Gem 12\nint MapLocation2 41\n");
+        Play p = Returning("int Lv 25", "int Gem 12", "int MapLocation2 41");
         string map = p.Show();
         Assert.Contains("label Label Money = 100\n", map);
         Assert.Contains("label Label Gem = 12\n", map);
@@ -102,13 +97,13 @@ public class StoryMapTests
     [Fact]
     public void Dungeon1IsFreeForANewStartAndDungeon6GoesStraightToPlay()
     {
-        Play p = Returning("int Lv 1\nint MapLocation 30\n");
+        Play p = Returning("int Lv 1", "int MapLocation 30");
         Assert.Contains("panel Panel GameMode", p.Do("click Sprite Dungeon 1", "show"));
         Assert.Contains("scene Scene Play", p.Do("click Sprite GameModeNewStart", "show"));
         Assert.Equal(0, StagePlayUIManager.whichDungeon);
         Assert.Equal(0, PlayerPrefsManager.Instance.MapLocation);
 
-        p = Returning("int Lv 1\n");
+        p = Returning("int Lv 1");
         Assert.Contains("scene Scene Play", p.Do("click Sprite Dungeon 6", "show"));
         Assert.Equal(5, StagePlayUIManager.whichDungeon);
     }
@@ -116,7 +111,7 @@ public class StoryMapTests
     [Fact]
     public void BackAndBackKeyOpenMainAndEveryThirdMapLoadShowsAnAd()
     {
-        Play p = Returning("int Lv 1\n");
+        Play p = Returning("int Lv 1");
         string text = p.Do("click Sprite Back", "wait 1", "show");
         Assert.Contains("scene Scene Main", text);
         text = p.Do("click Sprite Play", "wait 1", "key Escape", "wait 1", "show");
