@@ -116,6 +116,8 @@ public class MainMenuTests
         Assert.Contains("url: https://game.nanoo.so/mld", urls);
         Assert.Contains("url: market://details?id=com.milavia.dogpan", urls);
         Assert.Contains("leaderboard", urls);
+        play.Do("click Sprite LoginQuit");
+        Assert.False(play.Host.Running);
         foreach (var (button, scene) in new[] { ("Sprite Play", "Scene Story"), ("Sprite Tutorial", "Scene Story"),
             ("Sprite Shop", "Scene Shop"), ("Sprite Quest", "Scene Quest"), ("Sprite Treasure", "Scene Reward") })
         {
