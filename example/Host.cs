@@ -57,10 +57,14 @@ public class Host
             case "quit": Quit(); return;
             case "show": Show(); break;
             case "wait":
-                int frames = (int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) / FrameTime);
+                if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) goto default;
+                int frames = (int)Math.Round(seconds / FrameTime);
                 for (int i = 0; i < frames - 1 && Running; i++) Frame();
                 break;
-            case "key": Input.Press(Enum.Parse<KeyCode>(arg, true)); break;
+            case "key":
+                if (!Enum.TryParse(arg, true, out KeyCode key)) goto default;
+                Input.Press(key);
+                break;
             case "click":
                 GameObject button = Find(arg);
                 if (button == null) return;
