@@ -184,8 +184,7 @@ namespace UnityEngine
                 {
                     var inv = mb.invokes[i];
                     if (mb.destroyed || Time.time < inv.at) continue;
-                    if (inv.repeat < 0) mb.invokes.RemoveAt(i--);
-                    else mb.invokes[i] = (inv.method, inv.at + Mathf.Max(inv.repeat, 0.0001f), inv.repeat);
+                    mb.invokes[i] = (inv.method, inv.at + Mathf.Max(inv.repeat, 0.0001f), inv.repeat);
                     Call(mb, inv.method);
                 }
             EndOfFrame();

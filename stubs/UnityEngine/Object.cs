@@ -212,15 +212,11 @@ namespace UnityEngine
         {
             foreach (Coroutine c in routines.Where(r => r.methodName == methodName)) c.done = true;
         }
-        public void StopAllCoroutines() { foreach (Coroutine c in routines) c.done = true; }
 
-        public void Invoke(string methodName, float time) { invokes.Add((methodName, Time.time + time, -1f)); }
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             invokes.Add((methodName, Time.time + time, repeatRate));
         }
-        public void CancelInvoke() { invokes.Clear(); }
-        public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
     }
 
     public class Transform : Component
