@@ -106,10 +106,12 @@ public class Host
         else Engine.Send(self, "OnTriggerEnter2D", other.GetComponent<Collider2D>() ?? other.AddComponent<Collider2D>());
     }
 
-    // The inverse of Camera.ScreenToWorldPoint for the orthographic main camera.
+    // The inverse of Camera.ScreenToWorldPoint for the orthographic main camera; with no main
+    // camera nothing maps a touch back to the world, so it lands mid-screen.
     static Vector2 ToScreen(Vector3 world)
     {
         Camera cam = Camera.main;
+        if (cam == null) return new Vector2(Screen.width / 2f, Screen.height / 2f);
         float pixelsPerUnit = Screen.height / (2f * cam.orthographicSize);
         Vector3 c = cam.transform.position;
         return new Vector2((world.x - c.x) * pixelsPerUnit + Screen.width / 2f, (world.y - c.y) * pixelsPerUnit + Screen.height / 2f);

@@ -144,8 +144,7 @@ public static partial class Scenes
             Group("Panel Setting", () =>
             {
                 Labels("Window Title", "Label Sound", "Label BGM");
-                foreach (string n in new[] { "GO SoundOn", "GO SoundOff", "GO BGMOn", "GO BGMOff" })
-                    Obj(n, typeof(UIToggle), typeof(UIButton), typeof(StagePlayButtons));
+                SettingToggles<StagePlayButtons>();
                 PlayButton("Sprite Setting Close");
             });
             Group("Panel SkillPlus", () => { foreach (string s in new[] { "A", "B", "C" }) PlayButton("Sprite Plus" + s); });

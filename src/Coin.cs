@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Coin : MonoBehaviour 
+public class Coin : MonoBehaviour, IRecycle
 {
   Rigidbody2D body2d;
   bool begin;
@@ -43,5 +43,17 @@ public class Coin : MonoBehaviour
     {
       transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
     }
+  }
+
+  /// <summary>
+  /// A coin taken again from its pool drops under physics until it touches the ground, as a new one.
+  /// </summary>
+  public void Restart()
+  {
+    begin = false;
+  }
+
+  public void Shutdown()
+  {
   }
 }

@@ -94,10 +94,11 @@ public class PlayerPrefsManager : Singleton<PlayerPrefsManager> {
 	{
         // IsFirstRun 0 means SavePrefs has never run, so Money, Gem and NoAds are still stored as
         // plain ints. SavePrefs sets the flag to 1 and from then on writes those three encrypted.
+        // A fresh install has no old money to restore.
         IsFirstRun = PlayerPrefs.GetInt("IsFirstRun", 0);
         if (IsFirstRun == 0)
         {
-            OldMoney = PlayerPrefs.GetInt("Money", 100);
+            OldMoney = PlayerPrefs.GetInt("Money", 0);
             Gem = PlayerPrefs.GetInt("Gem", 0);
             NoAds = PlayerPrefs.GetInt("NoAds", 0);
         }

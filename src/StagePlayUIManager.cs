@@ -138,9 +138,8 @@ public class StagePlayUIManager : Singleton<StagePlayUIManager>
         recoverInFloat = 3.0f / (float)Singleton<PlayerPrefsManager>.Instance.SdMax / 10.0f;
         int sdMax = Singleton<PlayerPrefsManager>.Instance.SdMax;
 
-        // Strong Shield makes regen five times faster. The rate is worked out once here in Start.
-        // CheckEverySecond later refreshes the multiplier field but does not recompute
-        // recoverInFloat.
+        // Strong Shield makes regen five times faster. CheckEverySecond divides the rate back when
+        // the boost expires.
         multiplierStrongShield = Singleton<PlayerPrefsManager>.Instance.StrongShieldIsOn ? 5 : 1;
 
         recoverInFloat *= multiplierStrongShield;
@@ -415,9 +414,8 @@ public class StagePlayUIManager : Singleton<StagePlayUIManager>
     }
 
     /// <summary>
-    /// Only the show path sets IsPanelOn and starts the frame counter. Hiding the toast leaves
-    /// IsPanelOn unchanged. Korean text is used only when the system language is Korean; every
-    /// other language gets messageEng.
+    /// Only the show path starts the frame counter. The toast leaves IsPanelOn as it was. Korean
+    /// text is used only when the system language is Korean; every other language gets messageEng.
     /// </summary>
     public void TogglePanelToast(bool flag, string messageKor = "", string messageEng = "")
     {
@@ -425,7 +423,6 @@ public class StagePlayUIManager : Singleton<StagePlayUIManager>
 
         if(flag)
         {
-            IsPanelOn = true;
             toastCheck = true;
             if(Application.systemLanguage == SystemLanguage.Korean)
             {
@@ -1128,7 +1125,7 @@ public class StagePlayUIManager : Singleton<StagePlayUIManager>
         diffQuickProgress = dtQuickProgress - dtNow;
         diffStrongShield = dtStrongShield - dtNow;
 
-        // This refreshes only the multiplier field. The regen rate set in Start keeps its value.
+        // Still 5 in the second the boost expires, so the expiry below can divide the rate back.
         multiplierStrongShield = Singleton<PlayerPrefsManager>.Instance.StrongShieldIsOn ? 5 : 1;
 
         if (isDoubleCoin)
@@ -1165,6 +1162,8 @@ public class StagePlayUIManager : Singleton<StagePlayUIManager>
                 Singleton<PlayerPrefsManager>.Instance.StrongShieldIsOn = false;
                 isStrongShield = false;
                 sprStrongShield.SetActive(false);
+                // Returns the shield regen rate to normal once Strong Shield expires.
+                recoverInFloat /= multiplierStrongShield;
             }
             diffStrongShield = dtStrongShield - dtNow;
             lblStrongShieldTime.text = diffStrongShield.Minutes + ":" + diffStrongShield.Seconds;

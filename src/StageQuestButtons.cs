@@ -14,10 +14,11 @@ public class StageQuestButtons : MonoBehaviour
         int idxMinus1 = idx - 1;
         GameObject.Find("Sprite Reward" + idx).GetComponent<UIButton>().isEnabled = false;
         
-        // Japanese falls through to the English text here, unlike the start-up labels in
-        // StageQuestUIManager.
+        // The same texts as the start-up labels in StageQuestUIManager.
         if (Application.systemLanguage == SystemLanguage.Korean)
             GameObject.Find("Sprite Reward" + idx).GetComponentInChildren<UILabel>().text = "달성완료";
+        else if (Application.systemLanguage == SystemLanguage.Japanese)
+            GameObject.Find("Sprite Reward" + idx).GetComponentInChildren<UILabel>().text = "達成完了";
         else
             GameObject.Find("Sprite Reward" + idx).GetComponentInChildren<UILabel>().text = "Achieved";
 

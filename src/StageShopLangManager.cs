@@ -285,8 +285,7 @@ public class StageShopLangManager : MonoBehaviour {
 			lblGemPack90 = GameObject.Find("Label Gem Pack90").GetComponent<UILabel>();
 			lblGemPack90.text = "ジュエリー 200個 セット";
 			lblGemPack90NoAds = GameObject.Find("Label Gem Pack90 NoAds").GetComponent<UILabel>();
-			// This text is taken as it stands. Changing it here affects only the Japanese branch.
-			lblGemPack90NoAds.text = "+\n광고\n제거";
+			lblGemPack90NoAds.text = "+\n広告\n削除";
 			lblGemPack550 = GameObject.Find("Label Gem Pack550").GetComponent<UILabel>();
 			lblGemPack550.text = "ジュエリー 620個 セット";
 			lblGemPack1950 = GameObject.Find("Label Gem Pack1950").GetComponent<UILabel>();

@@ -17,9 +17,9 @@ public class StageShopManager : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // An open panel takes the back key first, so leaving the shop needs a second press.
-            if (Singleton<MainUIManager>.Instance.IsPanelOn)
+            if (Singleton<StageShopUIManager>.Instance.IsPanelOn)
             {
-                Singleton<MainUIManager>.Instance.HideAllPanels();
+                Singleton<StageShopUIManager>.Instance.HideAllPanels();
             }
             else
             {

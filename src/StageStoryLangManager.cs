@@ -28,8 +28,8 @@ public class StageStoryLangManager : MonoBehaviour
     };
 
     /// <summary>
-    /// This array must hold at least as many lines as talkKor, because the index is checked against
-    /// talkKor's length only.
+    /// This array and talkJpn must hold at least as many lines as talkKor, because the index is
+    /// checked against talkKor's length only.
     /// </summary>
     private string[] talkEng =
     {
@@ -109,10 +109,14 @@ public class StageStoryLangManager : MonoBehaviour
             // shows the panel again.
             if (talkIdx < talkKor.Length)
             {
-                // Any language other than Korean, Japanese included, types the English lines.
+                // Any language other than Korean and Japanese types the English lines.
                 if (Application.systemLanguage == SystemLanguage.Korean)
                 {
                     message = talkKor[talkIdx];
+                }
+                else if (Application.systemLanguage == SystemLanguage.Japanese)
+                {
+                    message = talkJpn[talkIdx];
                 }
                 else
                 {

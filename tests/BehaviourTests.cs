@@ -70,6 +70,7 @@ public class BehaviourTests
         Play p = Play.Dungeon();
         p.Do(Enumerable.Repeat(Hit, 8).ToArray());
         GameObject[] first = Coins();
+        p.Do("collide Coin(Clone) Boundary Ground");
         // No physics here: the fall below the Destroy Offscreen marker (y -3) is put in by hand.
         foreach (GameObject c in first) c.transform.position = new Vector3(2.2f, -3.1f, 0f);
         p.Do("wait 0.1");
@@ -78,7 +79,8 @@ public class BehaviourTests
         p.Do(new[] { "wait 10" }.Concat(Enumerable.Repeat(Hit, 8)).ToArray());
         GameObject[] dropped = Coins().Where(c => c.activeSelf).ToArray();
         Assert.Equal(Math.Max(first.Length, dropped.Length), Coins().Length);
-        Assert.Contains(dropped, c => first.Contains(c) && c.transform.position == new Vector3(2.2f, -0.19f, 0f));
+        // A reused coin drops as a new one: none homes on the counter before it touches the ground.
+        Assert.All(dropped.Where(first.Contains), c => Assert.True(c.transform.position == new Vector3(2.2f, -0.19f, 0f)));
     }
 
     [Fact]

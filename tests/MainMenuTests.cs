@@ -66,7 +66,10 @@ public class MainMenuTests
     {
         Play play = new Play();
         play.Do("click Sprite Settings", "click GO SoundOff", "click GO BGMOff");
-        Assert.Contains("music off", play.Show());
+        string clicked = play.Show();
+        Assert.Contains("toggle GO BGMOn = off", clicked);
+        Assert.Contains("toggle GO BGMOff = on", clicked);
+        Assert.Contains("music off", clicked);
         play.Do("click Sprite Setting Close", "quit");
 
         Play again = new Play(home: play.Home);

@@ -126,6 +126,8 @@ public class PlayTests
         Assert.DoesNotContain("Label StrongShieldTime", text);
         Assert.Contains("label Label Money = 130\n", p.Do("wait 25", "show"));
         Assert.Contains("label Label Money = 160\n", p.Do("wait 25", "show"));
+        // Strong Shield ended at once: the shield regenerates at the normal rate.
+        Assert.Contains("label Label SD = 128/145\n", p.Do(Hit, "wait 1", "show"));
         p.Do("quit");
         Assert.Equal("0", p.Saved("StrongShieldIsOn"));
     }
@@ -140,8 +142,9 @@ public class PlayTests
         Assert.Equal(1.4f, Time.timeScale);
         Assert.Contains("label Label Toast = Need to be unlocked in a shop\n", p.Do("click Sprite Speed x3", "show"));
         Assert.Equal(1.4f, Time.timeScale);
-        string text = p.Do("click Sprite Pause", "click Sprite Setting", "click GO BGMOff", "show");
-        Assert.Contains("toggle GO BGMOn = on", text);
+        Assert.Contains("panel Panel Pause", p.Do("wait 1.1", "key Escape", "show"));
+        string text = p.Do("click Sprite Setting", "click GO BGMOff", "show");
+        Assert.Contains("toggle GO BGMOn = off", text);
         Assert.Contains("music off", text);
         p.Do("click Sprite Setting Close", "click Sprite Pause Close");
         Assert.Equal(1.4f, Time.timeScale);
@@ -162,6 +165,7 @@ public class PlayTests
         Assert.Contains("label Label HP = 0/435\n", text);
         Assert.Equal(0f, Time.timeScale);
         Assert.Contains("label Label Toast = Not Enough Gems\n", p.Do("click Sprite ContinueWithGems", "show"));
+        Assert.DoesNotContain("panel Panel Pause", p.Do("wait 1.1", "key Escape", "show"));
         text = p.Do("click Sprite WatchAd", "show");
         Assert.Contains("ad: video shown", text);
         Assert.Contains("label Label Gem = 5\n", text);

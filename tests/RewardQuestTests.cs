@@ -27,7 +27,7 @@ public class RewardQuestTests
         string screen = play.Do("click Sprite Treasure", "wait 2", "show");
         Assert.Contains("label Label TouchToOpen", screen);
         Assert.DoesNotContain("panel", screen);
-        screen = play.Do("key Space", "wait 1.5", "show");
+        screen = play.Do("tap Treasure Box", "wait 1.5", "show");
         Assert.Contains("panel Panel CurrentTreasure", screen);
         Assert.Equal("treasure_redvest_icon", Play.Sprite("Sprite CurrentTreasure"));
         Assert.Equal("DoOpen", GameObject.Find("Treasure Box").GetComponent<Animator>().lastTrigger);
@@ -58,7 +58,7 @@ public class RewardQuestTests
     [Fact]
     public void QuestShowsProgressFromMainMenu()
     {
-        Play play = new Play("ja_JP.UTF-8");
+        Play play = Play.WithSave("ja_JP.UTF-8", "int Potion 30");
         string screen = play.Do("click Sprite Quest", "wait 10", "show");
         Assert.Contains("scene Scene Quest", screen);
         Assert.Contains("label Label Quest1 Title = 入門者の訓練 I\\nモンスター30匹退治", screen);
@@ -66,9 +66,10 @@ public class RewardQuestTests
         Assert.Contains("label Label Quest4 Progress = 2/30", screen);
         Assert.Contains("label Label Reward9 = 進行中", screen);
         Assert.Contains("disabled Sprite Reward1", screen);
-        Assert.Contains("label Label QuestNo = 0 / 9", screen);
+        Assert.Contains("label Label QuestNo = 1 / 9", screen);
         Assert.DoesNotContain("panel", screen);
         Assert.DoesNotContain("exception:", screen);
+        Assert.Contains("label Label Reward3 = 達成完了", play.Do("click Sprite Reward3", "show"));
         Assert.Contains("scene Scene Main", play.Do("click Sprite Back", "show"));
     }
 

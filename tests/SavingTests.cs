@@ -17,6 +17,10 @@ public class SavingTests
         Assert.Contains("label Label Money = 5,000", map);
         Assert.Contains("label Label Gem = 30", map);
         Assert.DoesNotContain("ad:", again.Do("click Sprite Back", "click Sprite Play", "click Sprite Back", "click Sprite Play"));
+
+        // A new player has no old money: what is spent stays spent in the next scene.
+        string spent = new Play().Do("click Sprite Shop", "click Sprite ArmsSword", "click Sprite ArmsSword", "click Sprite Back", "click Sprite Shop", "show");
+        Assert.Contains("label Label Money = 0\n", spent);
     }
 
     [Fact]

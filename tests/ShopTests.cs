@@ -31,7 +31,7 @@ public class ShopTests
     [Theory]
     [InlineData("en_US.UTF-8", "label Label Money = 100", "label Label Title = ")]
     [InlineData("ko_KR.UTF-8", "label Label Tab Weapon = 무기", "label Label Title = 쿠폰 코드를 입력하세요")]
-    [InlineData("ja_JP.UTF-8", "label Label Tab Weapon = 武器", "label Label Title = クーポンコードを入力")]
+    [InlineData("ja_JP.UTF-8", "label Label Gem Pack90 NoAds = +\\n広告\\n削除", "label Label Title = クーポンコードを入力")]
     public void ShopAndCouponAreReachedFromTheMainMenu(string lang, string shopLabel, string couponLabel)
     {
         p = new Play(lang);
@@ -166,6 +166,7 @@ public class ShopTests
         Has(p.Do("click Sprite Back", "wait 1", "show"), "scene Scene Main", "music BGM_MAIN");
         string back = p.Do("click Sprite Shop", "wait 1", "key Escape", "wait 1", "show");
         Has(back, "scene Scene Main");
+        Assert.DoesNotContain("exception:", back);
     }
 
     [Fact]

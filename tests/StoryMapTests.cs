@@ -22,11 +22,10 @@ public class StoryMapTests
 
     static bool LockShown(int n) { return GameObject.Find("Dungeon Lock " + n).GetComponent<UISprite>().enabled; }
 
-    // Japanese players read the English story: only Korean has lines of its own.
     [Theory]
     [InlineData("en_US.UTF-8", "World needs a savior", "", "", "")]
     [InlineData("ko_KR.UTF-8", "이대로 있다가는", "바로시작", "확인완료", "개척자의 숲")]
-    [InlineData("ja_JP.UTF-8", "World needs a savior", "今すぐ開始", "確認完了", "パイオニアの森")]
+    [InlineData("ja_JP.UTF-8", "このまま行くことに", "今すぐ開始", "確認完了", "パイオニアの森")]
     public void StoryTutorialAndMapAreReachedInEachLanguage(string lang, string line4, string playNow, string tutorialOK, string dungeon1)
     {
         Play p = new Play(lang);
@@ -51,7 +50,7 @@ public class StoryMapTests
         Assert.Contains("label Label Talk = World's ancient tr", typing);
         Assert.DoesNotContain(Line1, typing);
         Assert.Contains("label Label Talk = " + Line1 + "\n", p.Do("key Space", "wait 6", "show"));
-        Assert.Contains("label Label Talk = Brinicle", p.Do("key Space", "wait 1", "show"));
+        Assert.Contains("label Label Talk = Brinicle", p.Do("tap Label Talk", "wait 1", "show"));
         string last = p.Do("wait 6", "key Space", "wait 7", "key Space", "wait 7", "show");
         Assert.Contains("label Label Talk = World needs a savior, otherwise it'll end\\nWould you be the hero?", last);
         Assert.DoesNotContain("panel Panel Choice", last);

@@ -1,5 +1,6 @@
 // Stand-in for NGUI's widgets and controls (UIWidget, UILabel, UISprite, UIButton, UIToggle,
 // UIProgressBar, UIRoot) and NGUITools.SetActive: they keep what is set on them; nothing is drawn.
+// A click flips a UIToggle, as in NGUI.
 using System;
 using UnityEngine;
 
@@ -37,8 +38,22 @@ public class UIButton : MonoBehaviour
 
 public class UIToggle : MonoBehaviour
 {
+    // NGUI: toggles that share a group other than 0 act as radio buttons.
+    public int group;
     bool mIsActive; // NGUI: startsActive is false unless set
     public bool value { get { return mIsActive; } set { mIsActive = value; } }
+
+    // A click flips a lone toggle; in a group it turns this one on and the group's other active toggles off.
+    void OnClick()
+    {
+        if (group == 0) { value = !value; return; }
+        foreach (GameObject go in Engine.World())
+        {
+            UIToggle other = go.GetComponent<UIToggle>();
+            if (other != null && other.group == group && go.activeInHierarchy) other.value = false;
+        }
+        value = true;
+    }
 }
 
 public class UIProgressBar : MonoBehaviour

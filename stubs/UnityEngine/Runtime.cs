@@ -55,7 +55,8 @@ namespace UnityEngine
         internal static void Clear() { down.Clear(); touchList.Clear(); }
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
+        // A touch is also mouse button 0, which counts as a key.
+        public static bool anyKeyDown { get { return down.Count > 0 || touchList.Count > 0; } }
         public static int touchCount { get { return touchList.Count; } }
         public static Touch[] touches { get { return touchList.ToArray(); } }
     }
