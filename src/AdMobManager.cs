@@ -18,19 +18,23 @@ public class AdMobManager : Singleton<AdMobManager>
             return;
 
         // playCount increments on every call. The ad is requested one play before it is due: with
-        // everyNTimes 3 it loads on plays 2, 5, 8 and shows on 3, 6, 9.
+        // everyNTimes 3 it loads on plays 2, 5, 8 and shows on 3, 6, 9. A due play whose ad has not
+        // loaded yet still moves on to the next request.
         if (interCount * everyNTimes - 1 == ++playCount)
             RequestInterstitial();
 
-        if (playCount % everyNTimes == 0 && interstitalAd.IsLoaded())
+        if (playCount % everyNTimes == 0)
         {
-            interstitalAd.Show();
+            if (interstitalAd.IsLoaded())
+                interstitalAd.Show();
             interCount++;
         }
     }
 
     private void RequestInterstitial()
     {
+        if (interstitalAd != null)
+            interstitalAd.Destroy();
         interstitalAd = new InterstitialAd(ADUNIT_INTER);
         AdRequest request = new AdRequest.Builder().AddKeyword("game").Build();
 

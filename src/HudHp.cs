@@ -23,10 +23,8 @@ public class HudHp : MonoBehaviour
     {
       isFirst = false;
       currentHp = Singleton<PlayerPrefsManager>.Instance.Hp;
-      // Maximum health = HpMax + MaxHpLv*45 + TreasureBird*300.
-      maxHp = Singleton<PlayerPrefsManager>.Instance.HpMax
-            + (int)(Singleton<PlayerPrefsManager>.Instance.MaxHpLv * 45)
-            + (int)(Singleton<PlayerPrefsManager>.Instance.TreasureBird * 300);
+      // Maximum health is HpMax, which already holds MaxHpLv*45 and TreasureBird*300.
+      maxHp = Singleton<PlayerPrefsManager>.Instance.HpMax;
       // Hp is treated as a 0-1 fraction. For example, 0.5 with a max of 1000 shows "500/1000".
       hpBar.value = currentHp;
       lblHpBar.text = string.Format("{0}/{1}", CalcProgressValue.FloatToValue(currentHp, maxHp), maxHp);

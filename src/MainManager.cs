@@ -95,11 +95,10 @@ public class MainManager : MonoBehaviour
 
 
 
-            // Application.version must parse as a float, so a version like "1.2.3" throws here;
-            // comparing as floats also makes "1.10" lower than "1.9".
-            float currentVersion = float.Parse(Application.version);
-            float latestVersion;
-            if (!float.TryParse(tokens[0], out latestVersion))
+            // Versions compare part by part, so "1.2.3" parses and "1.10" is above "1.9".
+            System.Version currentVersion = new System.Version(Application.version);
+            System.Version latestVersion;
+            if (!System.Version.TryParse(tokens[0], out latestVersion))
             {
                 Debug.Log("WWW Error: unexpected version");
                 yield break;

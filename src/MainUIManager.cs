@@ -47,7 +47,7 @@ public class MainUIManager : Singleton<MainUIManager>
         togBGMOff = GameObject.Find("GO BGMOff").GetComponent<UIToggle>();
 
         lblVersion = GameObject.Find("Label Version").GetComponent<UILabel>();
-        // Shows the same version string that MainManager parses as a float.
+        // Shows the same version string that MainManager compares with the server's.
         lblVersion.text = "ver." + Application.version;
 
         lblUpdateNotice = GameObject.Find("Label UpdateNotice").GetComponent<UILabel>();

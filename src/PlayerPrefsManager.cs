@@ -139,10 +139,6 @@ public class PlayerPrefsManager : Singleton<PlayerPrefsManager> {
 		// 1. DEPENDS ON DATA
 		Hp = 1f;
 		Sd = 1f;
-		// For example, Lv 3, MaxHpLv 2 and TreasureBird 1 give 435 + 164 + 90 + 300 = 989.
-		HpMax = 435 + (Lv-1) * 82 + MaxHpLv * 45 + TreasureBird * 300;
-		// For example, Lv 3, MaxSdLv 2 and ShieldLv 1 give 145 + 8 + 6 + 3 = 162.
-		SdMax = 145 + (Lv-1) * 4 + MaxSdLv * 3 + ShieldLv * 3;
 		SkillPlusStack = 0;
 		SdRecoverRate = 3;
 		// 2. DEPENDS ON EQUIPMENT
@@ -180,6 +176,11 @@ public class PlayerPrefsManager : Singleton<PlayerPrefsManager> {
 		TreasureMagicStick = PlayerPrefs.GetInt("TreasureMagicStick", 0);
 		TreasureFinalHead = PlayerPrefs.GetInt("TreasureFinalHead", 0);
 		TreasureFinalSword = PlayerPrefs.GetInt("TreasureFinalSword", 0);
+		// The maxima are computed once the upgrades and treasures they add are loaded.
+		// For example, Lv 3, MaxHpLv 2 and TreasureBird 1 give 435 + 164 + 90 + 300 = 989.
+		HpMax = 435 + (Lv-1) * 82 + MaxHpLv * 45 + TreasureBird * 300;
+		// For example, Lv 3, MaxSdLv 2 and ShieldLv 1 give 145 + 8 + 6 + 3 = 162.
+		SdMax = 145 + (Lv-1) * 4 + MaxSdLv * 3 + ShieldLv * 3;
 		Mob10 = PlayerPrefs.GetInt("Mob10", 0);
 		Mob100 = PlayerPrefs.GetInt("Mob100", 0);
 		Potion10 = PlayerPrefs.GetInt("Potion10", 0);

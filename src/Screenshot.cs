@@ -32,12 +32,19 @@ public class Screenshot : Singleton<Screenshot>
         // The share URI is built from this full path, so it has to point at where the captured
         // file is written.
         string destination = Path.Combine(Application.persistentDataPath, filename);
+        // The capture is written after this frame, so the last share's file is removed first and
+        // the share waits until the new one exists.
+        if (File.Exists(destination))
+            File.Delete(destination);
         Application.CaptureScreenshot(filename);
 
         // The intent calls only run on a device. In the editor the capture is taken but nothing is
         // shared.
         if (!Application.isEditor)
         {
+            while (!File.Exists(destination))
+                yield return null;
+
             AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
             AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
             intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string> ("ACTION_SEND"));
@@ -47,7 +54,7 @@ public class Screenshot : Singleton<Screenshot>
             Debug.Log ("DESTINATION: " + destination);
 
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string> ("EXTRA_STREAM"), uriObject);
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");

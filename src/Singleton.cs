@@ -27,9 +27,9 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 
     public virtual void Awake()
     {
-        // The first instance to wake survives scene loads. Any later duplicate destroys its whole
-        // GameObject.
-        if (instance == null)
+        // The first instance to wake survives scene loads, also when Instance already found it
+        // before its Awake. Any later duplicate destroys its whole GameObject.
+        if (instance == null || instance == this)
         {
             instance = this as T;
             DontDestroyOnLoad(this.gameObject);

@@ -304,9 +304,9 @@ public class StageCouponUIManager : Singleton<StageCouponUIManager> {
                 lblToast.text = messageEng;
             }
 
-            // Each shown toast starts its own one-second timer. Earlier timers keep running and
-            // also hide the panel when they finish.
-            StartCoroutine(HideInSeconds());
+            // A toast shown again restarts the one-second timer, so it stays its full second.
+            StopCoroutine("HideInSeconds");
+            StartCoroutine("HideInSeconds");
         }
     }
 

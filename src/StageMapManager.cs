@@ -17,9 +17,9 @@ public class StageMapManager : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // Escape here checks MainUIManager's flag, not this scene's panels.
-            if (Singleton<MainUIManager>.Instance.IsPanelOn)
-                Singleton<MainUIManager>.Instance.HideAllPanels();
+            // Escape closes this scene's open panel first; with none open it goes back to main.
+            if (Singleton<StageMapUIManager>.Instance.IsPanelOn)
+                Singleton<StageMapUIManager>.Instance.HideAllPanels();
             else
                 Singleton<SceneManager>.Instance.LoadSceneMain();
         }

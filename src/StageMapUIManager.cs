@@ -6,6 +6,10 @@ using System.Collections;
 /// </summary>
 public class StageMapUIManager : Singleton<StageMapUIManager>
 {
+    /// <summary>
+    /// Set by the enter-confirm and game-mode panels, so the Escape key closes them first.
+    /// </summary>
+    public bool IsPanelOn = false;
 
     GameObject panelToast;
     GameObject panelEnterConfirm;
@@ -76,11 +80,13 @@ public class StageMapUIManager : Singleton<StageMapUIManager>
     public void TogglePanelGameMode(bool flag)
     {
         NGUITools.SetActive(panelGameMode, flag);
+        IsPanelOn = flag;
     }
 
     public void TogglePanelEnterConfirm(bool flag)
     {
         NGUITools.SetActive(panelEnterConfirm, flag);
+        IsPanelOn = flag;
     }
 
 
@@ -89,9 +95,9 @@ public class StageMapUIManager : Singleton<StageMapUIManager>
         NGUITools.SetActive(panelToast, flag);
         if (flag)
         {
-            // Each show starts its own timer, so an earlier timer can hide a toast shown again
-            // within 1.5 seconds.
-            StartCoroutine(HideInSeconds());
+            // A toast shown again restarts the timer, so it stays its full 1.5 seconds.
+            StopCoroutine("HideInSeconds");
+            StartCoroutine("HideInSeconds");
         }
 
     }

@@ -240,9 +240,9 @@ public class StageShopUIManager : Singleton<StageShopUIManager>
             {
                 lblToast.text = messageEng;
             }
-            // Each shown toast starts its own hide coroutine, so an earlier coroutine can hide a
-            // newer toast before its full second has passed.
-            StartCoroutine(HideInSeconds(1f));
+            // A toast shown again restarts the hide coroutine, so it stays its full second.
+            StopCoroutine("HideInSeconds");
+            StartCoroutine("HideInSeconds", 1f);
         }
     }
     IEnumerator HideInSeconds(float second = 1f)

@@ -45,6 +45,9 @@ public class MainMenuTests
         Assert.Contains("label Label UpdateNotice = New version", japanese);
         Assert.DoesNotContain("label Label UpdateSkip", japanese);
         Assert.Contains("label Label Announcement = 新しいダンジョンが開きました！", japanese);
+
+        // Versions compare part by part: 1.0.1 is newer than the app's 1.0.
+        Assert.Contains("panel Panel Update", WithReply(string.Format(Reply, "false").Replace("1.1:", "1.0.1:"), "en_US.UTF-8").Do("wait 0.1", "show"));
     }
 
     [Fact]

@@ -61,6 +61,14 @@ public class PlayTests
     }
 
     [Fact]
+    public void SavedShieldAndTreasureRaiseTheMaximaOnce()
+    {
+        string text = Play.Dungeon("NewStart", "int ShieldLv 1", "int TreasureBird 1").Show();
+        Assert.Contains("label Label SD = 148/148\n", text);
+        Assert.Contains("label Label HP = 735/735\n", text);
+    }
+
+    [Fact]
     public void FullXpLevelsUpAndASkillPointRaisesThatSkillsDamage()
     {
         Play p = Play.Dungeon("NewStart", "float Xp 0.9");

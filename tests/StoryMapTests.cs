@@ -113,7 +113,11 @@ public class StoryMapTests
         Play p = Returning("int Lv 1");
         string text = p.Do("click Sprite Back", "wait 1", "show");
         Assert.Contains("scene Scene Main", text);
-        text = p.Do("click Sprite Play", "wait 1", "key Escape", "wait 1", "show");
+        text = p.Do("click Sprite Play", "wait 1", "click Sprite Dungeon 1", "key Escape", "wait 1", "show");
+        Assert.Contains("scene Scene Map", text);
+        Assert.DoesNotContain("panel Panel GameMode", text);
+        Assert.DoesNotContain("exception:", text);
+        text = p.Do("key Escape", "wait 1", "show");
         Assert.Contains("scene Scene Main", text);
         Assert.DoesNotContain("ad: interstitial shown", text);
         Assert.Contains("ad: interstitial shown", p.Do("click Sprite Play", "wait 1"));

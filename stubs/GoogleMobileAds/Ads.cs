@@ -30,6 +30,9 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Engine.Print("ad: interstitial shown");
         }
+
+        // Releases the ad: a destroyed interstitial is no longer loaded.
+        public void Destroy() { loaded = false; }
     }
 
     public class BannerView { }

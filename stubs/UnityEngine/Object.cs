@@ -191,10 +191,10 @@ namespace UnityEngine
         [NonSerialized] internal List<(string method, float at, float repeat)> invokes = new List<(string, float, float)>();
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Start(routine, null); }
-        public Coroutine StartCoroutine(string methodName)
+        public Coroutine StartCoroutine(string methodName, object value = null)
         {
             MethodInfo m = Engine.FindMethod(GetType(), methodName);
-            return Start((IEnumerator)m.Invoke(this, null), methodName);
+            return Start((IEnumerator)m.Invoke(this, value == null ? null : new[] { value }), methodName);
         }
         Coroutine Start(IEnumerator routine, string methodName)
         {
