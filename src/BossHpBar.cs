@@ -27,7 +27,7 @@ public class BossHpBar : MonoBehaviour
     hpBar = goHpBar.GetComponent<Image>();
 
     // Dungeon 0's health is the default. A dungeon index outside 0 to 4 also gets it.
-    int initHp = (int)15350f;
+    int initHp = 15350;
     switch (StagePlayUIManager.whichDungeon)
     {
       case 0:

@@ -9,14 +9,12 @@ public class CalcProgressValue : MonoBehaviour
     {
       value = max;
     }
-    float Float = (float)value / (float)max;
-    return Float;
+    return (float)value / (float)max;
   }
 
-  public static int FloatToValue(float Float, int max)
+  public static int FloatToValue(float fraction, int max)
   {
     // The cast truncates toward zero, e.g. 0.555 with max 100 gives 55.
-    int value = (int)(Float * max);
-    return value;
+    return (int)(fraction * max);
   }
 }

@@ -22,8 +22,8 @@ public class HudSd : MonoBehaviour
       currentSd = Singleton<PlayerPrefsManager>.Instance.Sd;
       // Maximum SD = SdMax + MaxSdLv*45 + VestLv*5.
       maxSd = Singleton<PlayerPrefsManager>.Instance.SdMax
-            + (int)(Singleton<PlayerPrefsManager>.Instance.MaxSdLv * 45)
-            + (int)(Singleton<PlayerPrefsManager>.Instance.VestLv * 5);
+            + Singleton<PlayerPrefsManager>.Instance.MaxSdLv * 45
+            + Singleton<PlayerPrefsManager>.Instance.VestLv * 5;
       // Sd is a 0-1 fraction, and the label converts it to points of maxSd.
       sdBar.value = currentSd;
       lblSdBar.text = string.Format("{0}/{1}", CalcProgressValue.FloatToValue(currentSd, maxSd), maxSd);
