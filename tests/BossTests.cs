@@ -1,4 +1,4 @@
-// The boss at step 500 (job 11): the fight, what its death gives and the way to Scene Reward.
+// The boss at step 500: the fight, what its death gives and the way to Scene Reward.
 using Xunit;
 
 public class BossTests

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Korean and Japanese screens (job 3).</summary>
+/// <summary>Korean and Japanese screens.</summary>
 public class LanguageTests
 {
     [Theory]

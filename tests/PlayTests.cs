@@ -1,4 +1,4 @@
-// Scene Play (jobs 7 to 10): the fight, skills and items, quests and controls, played through the host.
+// Scene Play: the fight, skills and items, quests and controls, played through the host.
 using System;
 using System.Linq;
 using UnityEngine;

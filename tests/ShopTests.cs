@@ -1,4 +1,4 @@
-// The shop, its in-app purchases and the coupon screen (jobs 13, 14, 15), played through the host.
+// The shop, its in-app purchases and the coupon screen, played through the host.
 using System;
 using System.Linq;
 using Soomla.Store;

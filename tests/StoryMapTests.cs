@@ -1,4 +1,4 @@
-// Story, tutorial and the dungeon map (jobs 4, 5, 6), reached by clicks as a player would.
+// Story, tutorial and the dungeon map, reached by clicks as a player would.
 using UnityEngine;
 using Xunit;
 
